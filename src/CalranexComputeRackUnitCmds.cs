@@ -3,7 +3,6 @@ using System.Collections;
 using System.Text.RegularExpressions;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
-using CalranexImc;
 
 namespace Calranex.Imc.Cmdlets
 {

@@ -7,7 +7,6 @@ using System.Collections;
 using System.IO;
 using System.Text;
 using System.Xml;
-using Calranex.Imc.Utils;
 
 namespace Calranex.Imc.Cmdlets
 {

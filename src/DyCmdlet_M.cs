@@ -1,13 +1,10 @@
 #region "Header"
 using System;
-using System.ServiceModel;
 using System.Xml.Serialization;
 using System.Management.Automation;
 using GoldParser;
 using Calranex.Imc;
 using System.Management.Automation.Runspaces;
-using WsmanInterface;
-using Calranex.Imc.Common;
 
 namespace Calranex.Imc.Cmdlets
 {

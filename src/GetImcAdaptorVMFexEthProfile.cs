@@ -3,7 +3,6 @@ using System.Collections;
 using System.Management.Automation;
 using System.Text.RegularExpressions;
 using Calranex.Imc;
-using Calranex.Imc.Mo;
 using Calranex.Imc.Cmdlets;
 
 namespace Calranex.Imc.Cmdlets

@@ -1,10 +1,8 @@
 using System;
 using System.Management.Automation;
-using Calranex.Imc.Common;
 using System.Collections;
 using Calranex.Imc;
 using Calranex.Imc.Cmdlets;
-using Calranex.Imc.Ucsb;
 
 namespace Calranex.Imc.Cmdlets
 {

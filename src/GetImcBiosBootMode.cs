@@ -1,9 +1,7 @@
 using System.Management.Automation;
-using Calranex.Imc.Common;
 using System.Collections;
 using Calranex.Imc;
 using Calranex.Imc.Cmdlets;
-using Calranex.Imc.Ucsb;
 
 namespace Calranex.Imc.Cmdlets
 {

@@ -3,14 +3,6 @@ namespace Calranex.Imc.Cmdlets
     using System;
     using System.Collections;
     using System.Management.Automation;
-    using Calranex.Ucs;
-    using Calranex.Ucs.Core;
-    using Calranex.Ucs.Cmdlets.Core;
-    using Calranex.Ucs.Core.Mo;
-    using Calranex.Ucs.Core.MO.Interfaces;
-    using Calranex.Ucs.Core.MO.Meta;
-    using Calranex.Ucs.Core.Comm;
-    using Calranex.Imc.Mo;
 
     [OutputType(typeof(BiosVfConsoleRedirection),typeof(ManagedObject))]
     [Cmdlet(VerbsCommon.Get, "ImcBiosVfConsoleRedirection", DefaultParameterSetName = "All")]

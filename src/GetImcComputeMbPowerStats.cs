@@ -2,11 +2,6 @@ using System;
 using System.Collections;
 using System.Text.RegularExpressions;
 using System.Management.Automation;
-using Calranex.Ucs.Core;
-using Calranex.Ucs.Core.Mo;
-using Calranex.Imc.Mo;
-using Calranex.Imc.Core;
-using Calranex.Imc.Core.MethodFactory;
 using Calranex.Imc.Cmdlets;
 
 namespace Calranex.Imc.Cmdlets

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Management.Automation;
 using System.Text.RegularExpressions;
 using Calranex.Imc;
-using Calranex.Imc.Common;
-using Calranex.Imc.Filter;
 using Calranex.Imc.Cmdlets;
 using System.Security.Permissions;
 namespace Calranex.Imc.Cmdlets {

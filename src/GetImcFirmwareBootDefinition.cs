@@ -4,7 +4,6 @@ using System.Collections;
 
 using System.Management.Automation;
 using System.Text.RegularExpressions;
-using Calranex.Imc.Cmdlets.Properties;
 
 namespace Calranex.Imc.Cmdlets
 {

@@ -5,7 +5,6 @@ using System.Linq;
 
 using System.Management.Automation;
 using System.Text.RegularExpressions;
-using Calranex.Imc.Cmdlets.Properties;
 
 namespace Calranex.Imc.Cmdlets
 {

@@ -2,9 +2,6 @@ namespace Calranex.Imc.Cmdlets {
     using System.Management.Automation;
     using System.Collections;
     using System;
-    using Calranex.UcsSdk;
-    using Calranex.UcsSdk.CmdletsCommon;
-    using Calranex.Imc.Cmdlets.NameMap;
 
     /// <summary>
     /// Get-ImcHuuFirmwareCatalog Cmdlet.

@@ -4,7 +4,6 @@ using System.Management.Automation;
 using System.IO;
 using System.Xml;
 using System.Security;
-using Calranex.Imc.Cmdlets.Management;
 
 namespace Calranex.Imc.Cmdlets
 {

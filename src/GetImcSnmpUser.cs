@@ -1,8 +1,5 @@
 using System.Collections;
 using System.Management.Automation;
-using Calranex.Ucs.Core;
-using Calranex.Imc.Core;
-using Calranex.Imc.Cmdlets.Imc;
 namespace Calranex.Imc.Cmdlets
 {
 	#region Get-ImcSnmpUser

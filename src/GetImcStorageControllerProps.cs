@@ -2,8 +2,6 @@ using System;
 using System.Management.Automation;
 using System.Collections;
 using Calranex.Imc;
-using Calranex.Imc.Common;
-using Calranex.Imc.Mo;
 
 #pragma warning disable 1591
 

@@ -3,7 +3,6 @@ using System.Management.Automation;
 using System.Collections;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
-using CalranexImcSdk;
 
 
 namespace Calranex.Imc.Cmdlets

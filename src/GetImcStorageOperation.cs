@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Management.Automation;
-using Calranex.Imc.Common;
 using Calranex.Imc;
 using Calranex.Imc.Cmdlets;
 

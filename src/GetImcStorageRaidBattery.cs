@@ -1,10 +1,7 @@
 using System;
 using System.Management.Automation;
 using Calranex.Imc;
-using Calranex.Imc.Gmo;
-using Calranex.Imc.Fault;
 using Calranex.Imc.Cmdlets;
-using Calranex.Imc.Comm;
 namespace Calranex.Imc.Cmdlets {
 /// <summary>
 /// Either typed battery records or generic managed objects may reach the pipeline, which is why

@@ -3,12 +3,9 @@ using System.Collections;
 using System.ComponentModel;
 using System.Management.Automation;
 using System.Text.RegularExpressions;
-using Calranex.Imc.Cmdlets.Management;
-using Calranex.Imc.Common;
 
 
 namespace Calranex.Imc.Cmdlets {
-    using AssemblyInfo = WellaLorAssemblyInfo;
     using EnumAttribute = ValidateSetAttribute;
     using EnumString = System.String;
 

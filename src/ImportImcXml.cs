@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Management.Automation;
 using System.Xml;
-using Calranex.Imc.Common;
 
 namespace Calranex.Imc.Cmdlets
 {

@@ -1,5 +1,4 @@
 using System.Management.Automation;
-using Calranex.Imc.Cmdlets.Management;
 
 namespace Calranex.Imc.Cmdlets
 {

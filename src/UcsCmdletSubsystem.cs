@@ -4,7 +4,6 @@ using System.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml;
 using Calranex.Imc;
-using Calranex.Imc.Cmdlets.Management;
 
 namespace Calranex.Imc.Cmdlets
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Management.Automation;
 using System.Threading;
-using Calranex.Imc.Cmdlets.Management;
 
 namespace Calranex.Imc.Cmdlets
 {
