@@ -12,12 +12,12 @@ namespace Calranex.Imc.Cmdlets
 {
    // Declare the class as a Cmdlet and specify the
    // appropriate verb and noun for the Cmdlet name.
-   [Cmdlet(VerbsCommunications.Connect, ImcNouns.Imc, DefaultParameterSetName = ConnectImc.PARAM_SET_NEW)]
+   [Cmdlet(VerbsCommunications.Connect, NounsUcsm.Imc, DefaultParameterSetName = ConnectImc.PARAM_SET_NEW)]
    [OutputType(typeof(ImcHandle))]
    public class ConnectImc : UcsRBaseCmdlet
    {
       const string VERB = VerbsCommunications.Connect;
-      const string NOUN = ImcNouns.Imc;
+      const string NOUN = NounsUcsm.Imc;
 
       #region Parameters' Metadata
 

@@ -8,11 +8,11 @@ using System.Security;
 
 namespace Calranex.Imc.Cmdlets
 {
-   [Cmdlet(VerbsCommunications.Disconnect, ImcNouns.Imc)]
+   [Cmdlet(VerbsCommunications.Disconnect, NounsUcsm.Imc)]
    public class DisconnectImc : UcsRConnCmdlet
    {
       const string VERB = VerbsCommunications.Disconnect;
-      const string NOUN = ImcNouns.Imc;
+      const string NOUN = NounsUcsm.Imc;
 
       protected static void ProcessUcsRTask(UcsRTask task, ImcHandle hUcs, UcsRCmdletArgs[] cmdletArgs, UcsRControlBlock cb)
       {

@@ -11,12 +11,12 @@ namespace Calranex.Imc.Cmdlets
     /// Saves handles to an XML file with their passwords encrypted under Key. Either LiteralPath or
     /// Path chooses the file.
     /// </summary>
-    [Cmdlet(VerbsData.Export, UcsRCmdletNouns.ImcPSSession)]
+    [Cmdlet(VerbsData.Export, NounsUcsm.ImcPSSession)]
     [OutputType(typeof(ImcHandle))]
     public class ExportImcPSSession : UcsRConnCmdlet
     {
         private const string VERB = VerbsData.Export;
-        private const string NOUN = UcsRCmdletNouns.ImcPSSession;
+        private const string NOUN = NounsUcsm.ImcPSSession;
 
         private string literalPath;
         private string path;

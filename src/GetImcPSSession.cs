@@ -11,12 +11,12 @@ namespace Calranex.Imc.Cmdlets
     /// Displays the session handles, or, through the deprecated Path set, saves them to XML the
     /// same way Export-ImcPSSession does.
     /// </summary>
-    [Cmdlet(VerbsCommon.Get, UcsRCmdletNouns.ImcPSSession, DefaultParameterSetName=GetImcPSSession.GetImcPSSessionArgs.ARGS_PARAM_SET_SCREEN)]
+    [Cmdlet(VerbsCommon.Get, NounsUcsm.ImcPSSession, DefaultParameterSetName=GetImcPSSession.GetImcPSSessionArgs.ARGS_PARAM_SET_SCREEN)]
     [OutputType(typeof(ImcHandle), typeof(ManagedObject))]
     public class GetImcPSSession : UcsRConnCmdlet
     {
         private const string VERB = VerbsCommon.Get;
-        private const string NOUN = UcsRCmdletNouns.ImcPSSession;
+        private const string NOUN = NounsUcsm.ImcPSSession;
 
         private string literalPath;
         private SecureString key;

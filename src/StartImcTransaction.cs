@@ -6,11 +6,11 @@ namespace Calranex.Imc.Cmdlets
     /// Starts a configuration transaction on every selected handle while ProcessRecord is still
     /// running, so no tasks are queued.
     /// </summary>
-    [Cmdlet(VerbsLifecycle.Start, UcsRCmdletNouns.ImcTransaction)]
+    [Cmdlet(VerbsLifecycle.Start, NounsUcsm.ImcTransaction)]
     public class StartImcTransaction : UcsRConnCmdlet
     {
         private const string VERB = VerbsLifecycle.Start;
-        private const string NOUN = UcsRCmdletNouns.ImcTransaction;
+        private const string NOUN = NounsUcsm.ImcTransaction;
 
         protected class StartImcTransactionArgs : UcsRCmdletArgs
         {
