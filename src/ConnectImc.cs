@@ -518,8 +518,8 @@ namespace Calranex.Imc.Cmdlets
                                           decPassword.MakeReadOnly();
                                           break;
                                        case "nossl":
-                                          // Only the exact lowercase text "true" turns SSL off.
-                                          noSsl = reader.Value.Equals("true");
+                                          // "true" in any case turns SSL off; the export writes "True".
+                                          noSsl = reader.Value.Equals("true", StringComparison.OrdinalIgnoreCase);
                                           break;
                                        case "port":
                                           UInt16 uResult;

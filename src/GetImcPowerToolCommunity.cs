@@ -17,7 +17,7 @@ namespace Calranex.Imc.Cmdlets
         {
             try
             {
-                System.Diagnostics.Process.Start("http://community.example/integrations");
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://community.example/integrations") { UseShellExecute = true });
             }
             catch (Exception e)
             {
