@@ -373,5 +373,119 @@ namespace Calranex.Imc
                 return new ArgumentException(String.Format("Invalid filter \"{0}\" at position {1}: {2}.", text, position + 1, expected));
             }
         }
+
+        private static Dictionary<string, CmdletMeta> cmdletMetaDict;
+        private static readonly object cmdletMetaLock = new object();
+
+        /// <summary>
+        /// The cmdlet meta of every managed-object class by class id (case-insensitive), read once
+        /// from the module's own cmdlets: the noun and verbs of the cmdlets whose output type is the
+        /// class, the classes that their pipeline parameters take and those that -LimitScope goes
+        /// with. A class with no cmdlet has the noun Imc + its class id and no verb.
+        /// </summary>
+        public static Dictionary<string, CmdletMeta> CmdletMetaDict
+        {
+            get
+            {
+                lock (cmdletMetaLock)
+                {
+                    if (cmdletMetaDict == null)
+                    {
+                        cmdletMetaDict = LoadCmdletMeta();
+                    }
+                    return cmdletMetaDict;
+                }
+            }
+        }
+
+        private static Dictionary<string, CmdletMeta> LoadCmdletMeta()
+        {
+            SortedDictionary<string, CmdletMeta> metas = new SortedDictionary<string, CmdletMeta>(StringComparer.Ordinal);
+            Type[] types = typeof(ManagedObject).Assembly.GetTypes();
+            Array.Sort(types, delegate (Type a, Type b) { return String.CompareOrdinal(a.FullName, b.FullName); });
+            foreach (Type type in types)
+            {
+                CmdletAttribute cmdlet = (CmdletAttribute)Attribute.GetCustomAttribute(type, typeof(CmdletAttribute));
+                if (cmdlet == null || type.IsAbstract)
+                {
+                    continue;
+                }
+                UcsMoMeta moMeta = null;
+                foreach (OutputTypeAttribute outputType in type.GetCustomAttributes(typeof(OutputTypeAttribute), true))
+                {
+                    foreach (PSTypeName typeName in outputType.Type)
+                    {
+                        moMeta = moMeta ?? MoMetaOfType(typeName.Type);
+                    }
+                }
+                moMeta = moMeta ?? Utils.FindMoMetaByClassId(Regex.Replace(cmdlet.NounName, "^Imc", ""));
+                if (moMeta == null)
+                {
+                    continue;
+                }
+                Verb verb;
+                if (!Enum.TryParse(cmdlet.VerbName, out verb))
+                {
+                    verb = Verb.None;
+                }
+                CmdletMeta meta;
+                if (metas.TryGetValue(moMeta.ClassId, out meta))
+                {
+                    if (meta.Noun == cmdlet.NounName)
+                    {
+                        meta.Verb |= verb;
+                    }
+                    continue;
+                }
+                List<string> limitScopeSets = new List<string>();
+                System.Reflection.PropertyInfo limitScope = type.GetProperty("LimitScope");
+                if (limitScope != null)
+                {
+                    foreach (ParameterAttribute parameter in limitScope.GetCustomAttributes(typeof(ParameterAttribute), true))
+                    {
+                        limitScopeSets.Add(parameter.ParameterSetName);
+                    }
+                }
+                List<string> pipelineClassIds = new List<string>();
+                List<string> limitScopeParents = new List<string>();
+                foreach (System.Reflection.PropertyInfo property in type.GetProperties())
+                {
+                    UcsMoMeta parent = MoMetaOfType(property.PropertyType);
+                    foreach (ParameterAttribute parameter in property.GetCustomAttributes(typeof(ParameterAttribute), true))
+                    {
+                        if (parent == null || !parameter.ValueFromPipeline)
+                        {
+                            continue;
+                        }
+                        if (!pipelineClassIds.Contains(parent.ClassId))
+                        {
+                            pipelineClassIds.Add(parent.ClassId);
+                        }
+                        bool withLimitScope = limitScopeSets.Contains(parameter.ParameterSetName) || limitScopeSets.Contains(ParameterAttribute.AllParameterSets) ||
+                            (limitScopeSets.Count > 0 && parameter.ParameterSetName == ParameterAttribute.AllParameterSets);
+                        if (withLimitScope && !limitScopeParents.Contains(parent.ClassId))
+                        {
+                            limitScopeParents.Add(parent.ClassId);
+                        }
+                    }
+                }
+                metas.Add(moMeta.ClassId, new CmdletMeta(moMeta.ClassId, cmdlet.NounName, verb, pipelineClassIds.ToArray(), limitScopeParents.ToArray()));
+            }
+            foreach (Type type in types)
+            {
+                UcsMoMeta moMeta = MoMetaOfType(type);
+                if (moMeta != null && !metas.ContainsKey(moMeta.ClassId))
+                {
+                    metas.Add(moMeta.ClassId, new CmdletMeta(moMeta.ClassId, "Imc" + moMeta.ClassId, Verb.None, new string[] { }, new string[] { }));
+                }
+            }
+            return new Dictionary<string, CmdletMeta>(metas, StringComparer.OrdinalIgnoreCase);
+        }
+
+        private static UcsMoMeta MoMetaOfType(Type type)
+        {
+            UcsMoMeta meta = type == null ? null : Utils.FindMoMetaByClassId(type.Name);
+            return meta != null && meta.MoType == type ? meta : null;
+        }
     }
 }

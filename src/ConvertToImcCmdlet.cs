@@ -354,9 +354,7 @@ namespace Calranex.Imc.Cmdlets
 
                 // Append the # char to each xml line.
                 string message = messageBuilder.ToString();
-                // Only CRLF breaks are prefixed, which matches the default newline that
-                // XmlWriterSettings writes on Windows.
-                message = System.Text.RegularExpressions.Regex.Replace(message, @"(\r\n)", Environment.NewLine + "#");
+                message = System.Text.RegularExpressions.Regex.Replace(message, @"(\r?\n)", Environment.NewLine + "#");
                 message = "#" + message;
                 return message;
             }

@@ -100,5 +100,20 @@ namespace Calranex.Imc
                 return new Dictionary<string, UcsMoMeta>[] { metaByClassId, metaByCaseInsensitiveClassId, metaByXmlTag };
             }
         }
+
+        /// <summary>
+        /// A value as a PowerShell argument of the property type: a number bare where the type is
+        /// numeric, anything else a double-quoted string with ` " and $ escaped.
+        /// </summary>
+        public static string FormatCmdletParameterValue(string value, Type type)
+        {
+            decimal number;
+            bool numeric = type == typeof(decimal) || (type != null && type.IsPrimitive && type != typeof(bool) && type != typeof(char));
+            if (numeric && Decimal.TryParse(value, System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out number))
+            {
+                return value;
+            }
+            return "\"" + (value ?? String.Empty).Replace("`", "``").Replace("\"", "`\"").Replace("$", "`$") + "\"";
+        }
     }
 }
