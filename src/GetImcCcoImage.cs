@@ -56,7 +56,7 @@ namespace Calranex.Imc.Cmdlets
 
                 // The local file name is the last segment of the image URL. Two URLs ending in the
                 // same name would write to the same file.
-                string localFile = Path.Combine(path, Path.GetFileName(image.url));
+                string localFile = System.IO.Path.Combine(path, System.IO.Path.GetFileName(image.url));
 
                 WriteVerbose("Processing Image " + image.imageName);
 
@@ -118,7 +118,7 @@ namespace Calranex.Imc.Cmdlets
                 wc.DownloadProgressChanged += new DownloadProgressChangedEventHandler(
                     delegate(object sender, DownloadProgressChangedEventArgs e)
                     {
-                        ProgressRecord pr = new ProgressRecord(activityId, Path.GetFileName(image.url), 
+                        ProgressRecord pr = new ProgressRecord(activityId, System.IO.Path.GetFileName(image.url), 
                             string.Format("Downloaded {0} of {1} bytes. {2} % complete...",
                             e.BytesReceived,
                             e.TotalBytesToReceive,
@@ -131,7 +131,7 @@ namespace Calranex.Imc.Cmdlets
                         // Unhooked on completion, so a later stop does not cancel a download that
                         // has already finished.
                         StopProcessingCallbacks -= stopWcCallback;
-                        ProgressRecord pr = new ProgressRecord(activityId, Path.GetFileName(image.url), string.Format("Download complete."));
+                        ProgressRecord pr = new ProgressRecord(activityId, System.IO.Path.GetFileName(image.url), string.Format("Download complete."));
                         pr.RecordType = ProgressRecordType.Completed;
                         WriteUcsProgress(task, pr);
                         if (e.Error != null)
