@@ -73,8 +73,7 @@ namespace Calranex.Imc.Cmdlets
                         if (StringComparer.OrdinalIgnoreCase.Compare(md5chksum, image.ChecksumMd5) == 0)
                         {
                             WriteUcsVerbose(task, string.Format("{0} exists locally and md5 checksum matches. Skipping download.", image.imageName));
-                            // A skipped image is not counted in downloadCount, so this completion
-                            // is extra to the count WaitTasks uses.
+                            downloadCount++;
                             WriteUcsComplete(task);
                             continue;                                                     
                         }
