@@ -56,7 +56,7 @@ namespace Calranex.Imc.Cmdlets
 
                 // The local file name is the last segment of the image URL. Two URLs ending in the
                 // same name would write to the same file.
-                string localFile = Path.Combine(path, Path.GetFileName(image.url));
+                string localFile = System.IO.Path.Combine(path, System.IO.Path.GetFileName(image.url));
 
                 WriteVerbose("Processing Image " + image.imageName);
 
@@ -73,8 +73,7 @@ namespace Calranex.Imc.Cmdlets
                         if (StringComparer.OrdinalIgnoreCase.Compare(md5chksum, image.ChecksumMd5) == 0)
                         {
                             WriteUcsVerbose(task, string.Format("{0} exists locally and md5 checksum matches. Skipping download.", image.imageName));
-                            // A skipped image is not counted in downloadCount, so this completion
-                            // is extra to the count WaitTasks uses.
+                            downloadCount++;
                             WriteUcsComplete(task);
                             continue;                                                     
                         }
@@ -118,7 +117,7 @@ namespace Calranex.Imc.Cmdlets
                 wc.DownloadProgressChanged += new DownloadProgressChangedEventHandler(
                     delegate(object sender, DownloadProgressChangedEventArgs e)
                     {
-                        ProgressRecord pr = new ProgressRecord(activityId, Path.GetFileName(image.url), 
+                        ProgressRecord pr = new ProgressRecord(activityId, System.IO.Path.GetFileName(image.url), 
                             string.Format("Downloaded {0} of {1} bytes. {2} % complete...",
                             e.BytesReceived,
                             e.TotalBytesToReceive,
@@ -131,7 +130,7 @@ namespace Calranex.Imc.Cmdlets
                         // Unhooked on completion, so a later stop does not cancel a download that
                         // has already finished.
                         StopProcessingCallbacks -= stopWcCallback;
-                        ProgressRecord pr = new ProgressRecord(activityId, Path.GetFileName(image.url), string.Format("Download complete."));
+                        ProgressRecord pr = new ProgressRecord(activityId, System.IO.Path.GetFileName(image.url), string.Format("Download complete."));
                         pr.RecordType = ProgressRecordType.Completed;
                         WriteUcsProgress(task, pr);
                         if (e.Error != null)
