@@ -360,9 +360,9 @@ namespace Calranex.Imc.Cmdlets
         /// </summary>
         protected override ImcHandle[] DeductImcHandle()  
         {
-            if (((ManagedObject)pidCatalog) != null && ((UcsRBase)pidCatalog).GetHandle() != null)
+            if (((ManagedObject)pidCatalog) != null && ((ManagedObject)pidCatalog).GetHandle() != null)
             {
-                return new ImcHandle[] { ((UcsRBase)pidCatalog).GetHandle() };
+                return new ImcHandle[] { ((ManagedObject)pidCatalog).GetHandle() };
             }
             return null;
         }

@@ -1,15 +1,27 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object huuFirmwareCatalog.
+    /// The catalog of firmware that the host upgrade utility offers (huuFirmwareCatalog).
     /// </summary>
     public class HuuFirmwareCatalog : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("HuuFirmwareCatalog", "huuFirmwareCatalog", "", new string[] { });
+        public static readonly UcsPropertyMeta DescriptionMeta = new UcsPropertyMeta("Description", "description", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta NumOfComponentsMeta = new UcsPropertyMeta("NumOfComponents", "numOfComponents", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("HuuFirmwareCatalog", "huuFirmwareCatalog", "firmwareCatalog", new string[] { "HuuFirmwareCatalogComponent" }, DescriptionMeta, NumOfComponentsMeta);
 
         public HuuFirmwareCatalog()
             : base(Meta.XmlTag)
         {
+        }
+
+        public string Description
+        {
+            get { return GetAttribute(DescriptionMeta); }
+        }
+
+        public string NumOfComponents
+        {
+            get { return GetAttribute(NumOfComponentsMeta); }
         }
     }
 }

@@ -1,15 +1,110 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object huuUpdateComponentStatus.
+    /// The update status of one component in the latest host firmware update (huuUpdateComponentStatus).
     /// </summary>
     public class HuuUpdateComponentStatus : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("HuuUpdateComponentStatus", "huuUpdateComponentStatus", "", new string[] { });
+        public static readonly UcsPropertyMeta CntrlIdMeta = new UcsPropertyMeta("CntrlId", "cntrlId", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta ComponentMeta = new UcsPropertyMeta("Component", "component", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta DescriptionMeta = new UcsPropertyMeta("Description", "description", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta DeviceIdMeta = new UcsPropertyMeta("DeviceId", "deviceId", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta ErrorDescriptionMeta = new UcsPropertyMeta("ErrorDescription", "errorDescription", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta MacAddrMeta = new UcsPropertyMeta("MacAddr", "macAddr", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta NewVersionMeta = new UcsPropertyMeta("NewVersion", "newVersion", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta RunningVersionMeta = new UcsPropertyMeta("RunningVersion", "runningVersion", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta SlotMeta = new UcsPropertyMeta("Slot", "slot", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta SubDeviceIdMeta = new UcsPropertyMeta("SubDeviceId", "subDeviceId", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta SubVendorIdMeta = new UcsPropertyMeta("SubVendorId", "subVendorId", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta UpdateStatusMeta = new UcsPropertyMeta("UpdateStatus", "updateStatus", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta VendorIdMeta = new UcsPropertyMeta("VendorId", "vendorId", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta VerifyStatusMeta = new UcsPropertyMeta("VerifyStatus", "verifyStatus", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("HuuUpdateComponentStatus", "huuUpdateComponentStatus", "component-[component]", new string[] { }, CntrlIdMeta, ComponentMeta, DescriptionMeta, DeviceIdMeta, ErrorDescriptionMeta, IdMeta, MacAddrMeta, NewVersionMeta, RunningVersionMeta, SlotMeta, SubDeviceIdMeta, SubVendorIdMeta, UpdateStatusMeta, VendorIdMeta, VerifyStatusMeta);
 
         public HuuUpdateComponentStatus()
             : base(Meta.XmlTag)
         {
+        }
+
+        public static string MakeRn(string component)
+        {
+            return Meta.MakeRn(component);
+        }
+
+        public string CntrlId
+        {
+            get { return GetAttribute(CntrlIdMeta); }
+        }
+
+        public string Component
+        {
+            get { return GetAttribute(ComponentMeta); }
+        }
+
+        public string Description
+        {
+            get { return GetAttribute(DescriptionMeta); }
+        }
+
+        public string DeviceId
+        {
+            get { return GetAttribute(DeviceIdMeta); }
+        }
+
+        public string ErrorDescription
+        {
+            get { return GetAttribute(ErrorDescriptionMeta); }
+        }
+
+        public string Id
+        {
+            get { return GetAttribute(IdMeta); }
+        }
+
+        public string MacAddr
+        {
+            get { return GetAttribute(MacAddrMeta); }
+        }
+
+        public string NewVersion
+        {
+            get { return GetAttribute(NewVersionMeta); }
+        }
+
+        public string RunningVersion
+        {
+            get { return GetAttribute(RunningVersionMeta); }
+        }
+
+        public string Slot
+        {
+            get { return GetAttribute(SlotMeta); }
+        }
+
+        public string SubDeviceId
+        {
+            get { return GetAttribute(SubDeviceIdMeta); }
+        }
+
+        public string SubVendorId
+        {
+            get { return GetAttribute(SubVendorIdMeta); }
+        }
+
+        public string UpdateStatus
+        {
+            get { return GetAttribute(UpdateStatusMeta); }
+        }
+
+        public string VendorId
+        {
+            get { return GetAttribute(VendorIdMeta); }
+        }
+
+        public string VerifyStatus
+        {
+            get { return GetAttribute(VerifyStatusMeta); }
         }
     }
 }

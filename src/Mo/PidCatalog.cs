@@ -1,20 +1,15 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object pidCatalog.
+    /// The product id catalog of a rack server's board (pidCatalog).
     /// </summary>
     public class PidCatalog : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("PidCatalog", "pidCatalog", "pid", new string[] { });
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("PidCatalog", "pidCatalog", "pid", new string[] { "PidCatalogCpu", "PidCatalogDimm", "PidCatalogHdd", "PidCatalogPCIAdapter" });
 
         public PidCatalog()
             : base(Meta.XmlTag)
         {
-        }
-
-        public static string MakeRn()
-        {
-            return Meta.MakeRn();
         }
     }
 }
