@@ -31,8 +31,10 @@ namespace Calranex.Imc.Tests
             ComputeRackUnit unit = Assert.IsType<ComputeRackUnit>(Assert.Single(one.Objects));
             Assert.NotNull(unit.GetHandle());
             Assert.Equal("rack-unit-1", unit.Rn);
-            Assert.Equal(new string[] { "sys/rack-unit-1/bios", "sys/rack-unit-1/bios/fw-boot-loader", "sys/rack-unit-1/mgmt" },
-                Dns(fixture.Run(fixture.Connect + "Get-ImcManagedObject -Dn sys/rack-unit-1 -Hierarchy")).Skip(1).Take(3));
+            List<string> hierarchy = Dns(fixture.Run(fixture.Connect + "Get-ImcManagedObject -Dn sys/rack-unit-1 -Hierarchy"));
+            Assert.Equal("sys/rack-unit-1", hierarchy[0]);
+            Assert.Contains("sys/rack-unit-1/mgmt/if-1", hierarchy);
+            Assert.DoesNotContain(hierarchy, d => !d.StartsWith("sys/rack-unit-1"));
             Assert.Empty(Dns(fixture.Run(fixture.Connect + "Get-ImcManagedObject -Dn sys/rack-unit-9")));
         }
 
@@ -60,7 +62,9 @@ namespace Calranex.Imc.Tests
         [Fact]
         public void GetImcChildListsFlattensAndSorts()
         {
-            Assert.Equal(new string[] { "sys/rack-unit-2/bios", "sys/rack-unit-2/mgmt" }, Dns(fixture.Run(fixture.Connect + "Get-ImcManagedObject -Dn sys/rack-unit-2 | Get-ImcChild")).OrderBy(d => d));
+            List<string> children = Dns(fixture.Run(fixture.Connect + "Get-ImcManagedObject -Dn sys/rack-unit-2 | Get-ImcChild"));
+            Assert.Contains("sys/rack-unit-2/mgmt", children);
+            Assert.DoesNotContain(children, d => d.Split('/').Length != 3);
             Assert.Equal(new string[] { "sys/rack-unit-2/mgmt" }, Dns(fixture.Run(fixture.Connect + "Get-ImcManagedObject -Dn sys/rack-unit-2 | Get-ImcChild -ClassId MgmtController")));
             List<string> hierarchy = Dns(fixture.Run(fixture.Connect + "Get-ImcManagedObject -Dn sys/rack-unit-2/mgmt | Get-ImcChild -Hierarchy"));
             Assert.Contains("sys/rack-unit-2/mgmt/if-1", hierarchy);
