@@ -70,39 +70,39 @@ namespace Calranex.Imc.Cmdlets
                 {
                     // Every bound property becomes an exact equality test on the computeBoard
                     // class. Values are sent as text, so Id 3 is compared as "3".
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeBoard", Property = "dn", Value = args.Dn.ToString() });
+                    andFilter.AddChild(new EqFilter() { Class = "computeBoard", Property = "dn", Value = args.Dn.ToString() });
                 }
                 if (args.IsBound((ulong)GetImcComputeBoardArgs.ARGS_PARAM_ID))
                 {
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeBoard", Property = "id", Value = args.Id.ToString() });
+                    andFilter.AddChild(new EqFilter() { Class = "computeBoard", Property = "id", Value = args.Id.ToString() });
                 }
                 if (args.IsBound((ulong)GetImcComputeBoardArgs.ARGS_PARAM_MODEL))
                 {
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeBoard", Property = "model", Value = args.Model.ToString() });
+                    andFilter.AddChild(new EqFilter() { Class = "computeBoard", Property = "model", Value = args.Model.ToString() });
                 }
                 if (args.IsBound((ulong)GetImcComputeBoardArgs.ARGS_PARAM_OPER_POWER))
                 {
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeBoard", Property = "operPower", Value = args.OperPower.ToString() });
+                    andFilter.AddChild(new EqFilter() { Class = "computeBoard", Property = "operPower", Value = args.OperPower.ToString() });
                 }
                 if (args.IsBound((ulong)GetImcComputeBoardArgs.ARGS_PARAM_PERF))
                 {
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeBoard", Property = "perf", Value = args.Perf.ToString() });
+                    andFilter.AddChild(new EqFilter() { Class = "computeBoard", Property = "perf", Value = args.Perf.ToString() });
                 }
                 if (args.IsBound((ulong)GetImcComputeBoardArgs.ARGS_PARAM_POWER))
                 {
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeBoard", Property = "power", Value = args.Power.ToString() });
+                    andFilter.AddChild(new EqFilter() { Class = "computeBoard", Property = "power", Value = args.Power.ToString() });
                 }
                 if (args.IsBound((ulong)GetImcComputeBoardArgs.ARGS_PARAM_PRESENCE))
                 {
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeBoard", Property = "presence", Value = args.Presence.ToString() });
+                    andFilter.AddChild(new EqFilter() { Class = "computeBoard", Property = "presence", Value = args.Presence.ToString() });
                 }
                 if (args.IsBound((ulong)GetImcComputeBoardArgs.ARGS_PARAM_SERIAL))
                 {
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeBoard", Property = "serial", Value = args.Serial.ToString() });
+                    andFilter.AddChild(new EqFilter() { Class = "computeBoard", Property = "serial", Value = args.Serial.ToString() });
                 }
                 if (args.IsBound((ulong)GetImcComputeBoardArgs.ARGS_PARAM_VENDOR))
                 {
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeBoard", Property = "vendor", Value = args.Vendor.ToString() });
+                    andFilter.AddChild(new EqFilter() { Class = "computeBoard", Property = "vendor", Value = args.Vendor.ToString() });
                 }
                 if (args.IsBound((ulong)GetImcComputeBoardArgs.ARGS_PARAM_XTRA_PROPERTY))
                 {
@@ -113,7 +113,7 @@ namespace Calranex.Imc.Cmdlets
                     {
                         // Null or empty keys are skipped, since they cannot name a property.
                         if (((string)key) != null && !(((string)key).Equals(String.Empty)))
-                            andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeBoard", Property = CmdletUtils.FirstCharLower((string) key), Value = args.XtraProperty[key] == null ? "" : args.XtraProperty[key].ToString() });
+                            andFilter.AddChild(new EqFilter() { Class = "computeBoard", Property = CmdletUtils.FirstCharLower((string) key), Value = args.XtraProperty[key] == null ? "" : args.XtraProperty[key].ToString() });
                     }
                 }
                 // Limits matches to objects under the given rack unit. With ecn "sys/rack-unit-1",
@@ -122,7 +122,7 @@ namespace Calranex.Imc.Cmdlets
                 // matching.
                 if (!String.IsNullOrEmpty(ecn))
                 {
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.WcardFilter() { Class = "computeBoard", Property = "dn", Value = "^" + Regex.Escape(ecn) + "/" });
+                    andFilter.AddChild(new WcardFilter() { Class = "computeBoard", Property = "dn", Value = "^" + Regex.Escape(ecn) + "/" });
                 }
                 if (args.IsBound((ulong)GetImcComputeBoardArgs.ARGS_PARAM_FILTER))
                 {

@@ -59,23 +59,23 @@ namespace Calranex.Imc.Cmdlets
                 {
                     // Readings are compared as exact strings, so "120" and "120.0" do not match
                     // each other.
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeMbPowerStats", Property = "consumedPower", Value = args.ConsumedPower.ToString() });
+                    andFilter.AddChild(new EqFilter() { Class = "computeMbPowerStats", Property = "consumedPower", Value = args.ConsumedPower.ToString() });
                 }
                 if (args.IsBound((ulong)GetImcComputeMbPowerStatsArgs.ARGS_PARAM_DN))
                 {
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeMbPowerStats", Property = "dn", Value = args.Dn.ToString() });
+                    andFilter.AddChild(new EqFilter() { Class = "computeMbPowerStats", Property = "dn", Value = args.Dn.ToString() });
                 }
                 if (args.IsBound((ulong)GetImcComputeMbPowerStatsArgs.ARGS_PARAM_INPUT_CURRENT))
                 {
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeMbPowerStats", Property = "inputCurrent", Value = args.InputCurrent.ToString() });
+                    andFilter.AddChild(new EqFilter() { Class = "computeMbPowerStats", Property = "inputCurrent", Value = args.InputCurrent.ToString() });
                 }
                 if (args.IsBound((ulong)GetImcComputeMbPowerStatsArgs.ARGS_PARAM_INPUT_VOLTAGE))
                 {
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeMbPowerStats", Property = "inputVoltage", Value = args.InputVoltage.ToString() });
+                    andFilter.AddChild(new EqFilter() { Class = "computeMbPowerStats", Property = "inputVoltage", Value = args.InputVoltage.ToString() });
                 }
                 if (args.IsBound((ulong)GetImcComputeMbPowerStatsArgs.ARGS_PARAM_TIME_COLLECTED))
                 {
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeMbPowerStats", Property = "timeCollected", Value = args.TimeCollected.ToString() });
+                    andFilter.AddChild(new EqFilter() { Class = "computeMbPowerStats", Property = "timeCollected", Value = args.TimeCollected.ToString() });
                 }
                 if (args.IsBound((ulong)GetImcComputeMbPowerStatsArgs.ARGS_PARAM_XTRA_PROPERTY))
                 {
@@ -84,14 +84,14 @@ namespace Calranex.Imc.Cmdlets
                     foreach (var key in args.XtraProperty.Keys)
                     {
                         if (((string)key) != null && !(((string)key).Equals(String.Empty)))
-                            andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.EqFilter() { Class = "computeMbPowerStats", Property = CmdletUtils.FirstCharLower((string) key), Value = args.XtraProperty[key] == null ? "" : args.XtraProperty[key].ToString() });
+                            andFilter.AddChild(new EqFilter() { Class = "computeMbPowerStats", Property = CmdletUtils.FirstCharLower((string) key), Value = args.XtraProperty[key] == null ? "" : args.XtraProperty[key].ToString() });
                     }
                 }
                 // With board Dn "sys/rack-unit-1/board", the pattern is "^sys/rack-unit-1/board/".
                 // Only stats under that board match, and the escaping keeps the Dn literal.
                 if (!String.IsNullOrEmpty(ecn))
                 {
-                    andFilter.AddChild(new Calranex.Ucs.Core.MoUtils.WcardFilter() { Class = "computeMbPowerStats", Property = "dn", Value = "^" + Regex.Escape(ecn) + "/" });
+                    andFilter.AddChild(new WcardFilter() { Class = "computeMbPowerStats", Property = "dn", Value = "^" + Regex.Escape(ecn) + "/" });
                 }
                 if (args.IsBound((ulong)GetImcComputeMbPowerStatsArgs.ARGS_PARAM_FILTER))
                 {

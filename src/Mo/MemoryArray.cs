@@ -1,11 +1,12 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object memoryArray.
+    /// The memory array of a server's motherboard (memoryArray).
     /// </summary>
     public class MemoryArray : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("MemoryArray", "memoryArray", "memarray-[id]", new string[] { });
+        public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("MemoryArray", "memoryArray", "memarray-[id]", new string[] { "MemoryUnit", "FaultInst" }, IdMeta);
 
         public MemoryArray()
             : base(Meta.XmlTag)
@@ -15,6 +16,11 @@ namespace Calranex.Imc
         public static string MakeRn(string id)
         {
             return Meta.MakeRn(id);
+        }
+
+        public string Id
+        {
+            get { return GetAttribute(IdMeta); }
         }
     }
 }

@@ -1,15 +1,39 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object memoryUnitEnvStats.
+    /// The temperature reading of a memory module (memoryUnitEnvStats).
     /// </summary>
     public class MemoryUnitEnvStats : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("MemoryUnitEnvStats", "memoryUnitEnvStats", "", new string[] { });
+        public static readonly UcsPropertyMeta DescriptionMeta = new UcsPropertyMeta("Description", "description", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta TemperatureMeta = new UcsPropertyMeta("Temperature", "temperature", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta TimeCollectedMeta = new UcsPropertyMeta("TimeCollected", "timeCollected", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("MemoryUnitEnvStats", "memoryUnitEnvStats", "dimm-env-stats", new string[] { }, DescriptionMeta, IdMeta, TemperatureMeta, TimeCollectedMeta);
 
         public MemoryUnitEnvStats()
             : base(Meta.XmlTag)
         {
+        }
+
+        public string Description
+        {
+            get { return GetAttribute(DescriptionMeta); }
+        }
+
+        public string Id
+        {
+            get { return GetAttribute(IdMeta); }
+        }
+
+        public string Temperature
+        {
+            get { return GetAttribute(TemperatureMeta); }
+        }
+
+        public string TimeCollected
+        {
+            get { return GetAttribute(TimeCollectedMeta); }
         }
     }
 }

@@ -1,14 +1,15 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// The management controller of a server (mgmtController).
+    /// The management controller of a server or an adapter (mgmtController).
     /// </summary>
     public class MgmtController : ManagedObject
     {
         public static readonly UcsPropertyMeta ModelMeta = new UcsPropertyMeta("Model", "model", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
         public static readonly UcsPropertyMeta SerialMeta = new UcsPropertyMeta("Serial", "serial", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
         public static readonly UcsPropertyMeta VendorMeta = new UcsPropertyMeta("Vendor", "vendor", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("MgmtController", "mgmtController", "mgmt", new string[] { "MgmtIf", "FirmwareRunning" }, ModelMeta, SerialMeta, VendorMeta);
+        public static readonly UcsPropertyMeta SubjectMeta = new UcsPropertyMeta("Subject", "subject", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("MgmtController", "mgmtController", "mgmt", new string[] { "MgmtIf", "FirmwareRunning", "SysdebugMEpLog", "FirmwareBootDefinition" }, ModelMeta, SerialMeta, VendorMeta, SubjectMeta);
 
         public MgmtController()
             : base(Meta.XmlTag)
@@ -33,6 +34,11 @@ namespace Calranex.Imc
         public string Vendor
         {
             get { return GetAttribute(VendorMeta); }
+        }
+
+        public string Subject
+        {
+            get { return GetAttribute(SubjectMeta); }
         }
     }
 }

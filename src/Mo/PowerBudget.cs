@@ -1,20 +1,15 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object powerBudget.
+    /// The power budget of a server (powerBudget).
     /// </summary>
     public class PowerBudget : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("PowerBudget", "powerBudget", "budget", new string[] { });
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("PowerBudget", "powerBudget", "budget", new string[] { "AdvancedPowerProfile", "FaultInst" });
 
         public PowerBudget()
             : base(Meta.XmlTag)
         {
-        }
-
-        public static string MakeRn()
-        {
-            return Meta.MakeRn();
         }
     }
 }
