@@ -779,8 +779,8 @@ namespace Calranex.Imc.Cmdlets
         {
             // When the piped parent carries its own connection handle, only that connection is
             // queried. Returning null leaves the choice of handles to the base class.
-            if (adaptorVMFexEthIf != null && ( ((UcsRBase)adaptorVMFexEthIf).GetHandle() != null ) )
-                return new ImcHandle[]{((UcsRBase)adaptorVMFexEthIf).GetHandle()};
+            if (adaptorVMFexEthIf != null && ( ((ManagedObject)adaptorVMFexEthIf).GetHandle() != null ) )
+                return new ImcHandle[]{((ManagedObject)adaptorVMFexEthIf).GetHandle()};
             return null;
         }
 

@@ -1,11 +1,12 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object adaptorHostEthIf.
+    /// A host Ethernet interface of an adapter (adaptorHostEthIf).
     /// </summary>
     public class AdaptorHostEthIf : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("AdaptorHostEthIf", "adaptorHostEthIf", "host-eth-[name]", new string[] { });
+        public static readonly UcsPropertyMeta NameMeta = new UcsPropertyMeta("Name", "name", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("AdaptorHostEthIf", "adaptorHostEthIf", "host-eth-[name]", new string[] { "AdaptorEthISCSIProfile", "AdaptorEthUSNICProfile" }, NameMeta);
 
         public AdaptorHostEthIf()
             : base(Meta.XmlTag)
@@ -15,6 +16,11 @@ namespace Calranex.Imc
         public static string MakeRn(string name)
         {
             return Meta.MakeRn(name);
+        }
+
+        public string Name
+        {
+            get { return GetAttribute(NameMeta); }
         }
     }
 }

@@ -1,11 +1,12 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object adaptorUnit.
+    /// A network adapter card of a rack server (adaptorUnit).
     /// </summary>
     public class AdaptorUnit : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("AdaptorUnit", "adaptorUnit", "adaptor-[id]", new string[] { });
+        public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("AdaptorUnit", "adaptorUnit", "adaptor-[id]", new string[] { "MgmtController", "AdaptorHostEthIf", "AdaptorVMFexEthIf" }, IdMeta);
 
         public AdaptorUnit()
             : base(Meta.XmlTag)
@@ -15,6 +16,11 @@ namespace Calranex.Imc
         public static string MakeRn(string id)
         {
             return Meta.MakeRn(id);
+        }
+
+        public string Id
+        {
+            get { return GetAttribute(IdMeta); }
         }
     }
 }
