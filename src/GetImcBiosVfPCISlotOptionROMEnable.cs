@@ -857,13 +857,13 @@ namespace Calranex.Imc.Cmdlets {
         /// </summary>
         protected override ImcHandle[] DeductImcHandle()
         {
-            if (BiosPlatformDefaults != null && ((UcsRBase)BiosPlatformDefaults).GetHandle() != null)
+            if (BiosPlatformDefaults != null && ((ManagedObject)BiosPlatformDefaults).GetHandle() != null)
             {
-                return new ImcHandle[] { ((UcsRBase)BiosPlatformDefaults).GetHandle() };
+                return new ImcHandle[] { ((ManagedObject)BiosPlatformDefaults).GetHandle() };
             }
-            if (BiosSettings != null && ((UcsRBase)BiosSettings).GetHandle() != null)
+            if (BiosSettings != null && ((ManagedObject)BiosSettings).GetHandle() != null)
             {
-                return new ImcHandle[] { ((UcsRBase)BiosSettings).GetHandle() };
+                return new ImcHandle[] { ((ManagedObject)BiosSettings).GetHandle() };
             }
             return null;
         }

@@ -1,20 +1,15 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object biosBOT.
+    /// The boot order table of a BIOS (biosBOT).
     /// </summary>
     public class BiosBOT : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("BiosBOT", "biosBOT", "bdgep", new string[] { });
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("BiosBOT", "biosBOT", "bdgep", new string[] { "BiosBootDevGrp", "BiosBootDevPrecision", "BiosBootMode" });
 
         public BiosBOT()
             : base(Meta.XmlTag)
         {
-        }
-
-        public static string MakeRn()
-        {
-            return Meta.MakeRn();
         }
     }
 }

@@ -1,11 +1,14 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object biosBootDevGrp.
+    /// A group of boot devices in the BIOS boot order (biosBootDevGrp).
     /// </summary>
     public class BiosBootDevGrp : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("BiosBootDevGrp", "biosBootDevGrp", "bdg-[order]", new string[] { });
+        public static readonly UcsPropertyMeta DescrMeta = new UcsPropertyMeta("Descr", "descr", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta OrderMeta = new UcsPropertyMeta("Order", "order", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta TypeMeta = new UcsPropertyMeta("Type", "type", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("BiosBootDevGrp", "biosBootDevGrp", "bdg-[order]", new string[] { "BiosBootDev" }, DescrMeta, OrderMeta, TypeMeta);
 
         public BiosBootDevGrp()
             : base(Meta.XmlTag)
@@ -15,6 +18,21 @@ namespace Calranex.Imc
         public static string MakeRn(string order)
         {
             return Meta.MakeRn(order);
+        }
+
+        public string Descr
+        {
+            get { return GetAttribute(DescrMeta); }
+        }
+
+        public string Order
+        {
+            get { return GetAttribute(OrderMeta); }
+        }
+
+        public string Type
+        {
+            get { return GetAttribute(TypeMeta); }
         }
     }
 }

@@ -1,20 +1,15 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object biosPlatformDefaults.
+    /// The platform default values of the BIOS tokens (biosPlatformDefaults).
     /// </summary>
     public class BiosPlatformDefaults : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("BiosPlatformDefaults", "biosPlatformDefaults", "bios-defaults", new string[] { });
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("BiosPlatformDefaults", "biosPlatformDefaults", "bios-defaults", new string[] { "BiosVfConsoleRedirection", "BiosVfPCISlotOptionROMEnable", "BiosVfUSBPortsConfig" });
 
         public BiosPlatformDefaults()
             : base(Meta.XmlTag)
         {
-        }
-
-        public static string MakeRn()
-        {
-            return Meta.MakeRn();
         }
     }
 }

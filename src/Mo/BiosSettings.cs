@@ -1,20 +1,15 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object biosSettings.
+    /// The BIOS token settings of a server (biosSettings).
     /// </summary>
     public class BiosSettings : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("BiosSettings", "biosSettings", "bios-settings", new string[] { });
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("BiosSettings", "biosSettings", "bios-settings", new string[] { "BiosVfConsoleRedirection", "BiosVfPCISlotOptionROMEnable", "BiosVfUSBPortsConfig" });
 
         public BiosSettings()
             : base(Meta.XmlTag)
         {
-        }
-
-        public static string MakeRn()
-        {
-            return Meta.MakeRn();
         }
     }
 }

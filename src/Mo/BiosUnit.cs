@@ -8,7 +8,7 @@ namespace Calranex.Imc
         public static readonly UcsPropertyMeta ModelMeta = new UcsPropertyMeta("Model", "model", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
         public static readonly UcsPropertyMeta SerialMeta = new UcsPropertyMeta("Serial", "serial", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
         public static readonly UcsPropertyMeta VendorMeta = new UcsPropertyMeta("Vendor", "vendor", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("BiosUnit", "biosUnit", "bios", new string[] { "FirmwareRunning" }, ModelMeta, SerialMeta, VendorMeta);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("BiosUnit", "biosUnit", "bios", new string[] { "FirmwareRunning", "BiosBOT", "BiosPlatformDefaults", "BiosSettings", "FirmwareBootDefinition" }, ModelMeta, SerialMeta, VendorMeta);
 
         public BiosUnit()
             : base(Meta.XmlTag)
