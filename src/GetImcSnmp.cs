@@ -19,8 +19,8 @@ namespace Calranex.Imc.Cmdlets
 	///		<para>Gets the SNMP information configured on the server.</para>
 	///	</example>
 	[System.Management.Automation.CmdletAttribute(VERB, NOUN, DefaultParameterSetName = "All")]
-	[System.Management.Automation.OutputType(typeof(Calranex.Imc.Core.Mo.CommSnmp))]
-	[System.Management.Automation.OutputType(typeof(Calranex.Imc.Core.Mo.ManagedObject))]
+	[System.Management.Automation.OutputType(typeof(CommSnmp))]
+	[System.Management.Automation.OutputType(typeof(ManagedObject))]
 	public class GetImcSnmp : UcsRConnCmdlet
 	{
 		protected class GetImcSnmpArgs : Calranex.Imc.Cmdlets.UcsRConnCmdlet.UcsRCmdletArgs

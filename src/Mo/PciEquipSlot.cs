@@ -1,11 +1,12 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object pciEquipSlot.
+    /// A PCIe slot of a rack server (pciEquipSlot).
     /// </summary>
     public class PciEquipSlot : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("PciEquipSlot", "pciEquipSlot", "equipped-slot-[id]", new string[] { });
+        public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("PciEquipSlot", "pciEquipSlot", "equipped-slot-[id]", new string[] { "FaultInst" }, IdMeta);
 
         public PciEquipSlot()
             : base(Meta.XmlTag)
@@ -15,6 +16,11 @@ namespace Calranex.Imc
         public static string MakeRn(string id)
         {
             return Meta.MakeRn(id);
+        }
+
+        public string Id
+        {
+            get { return GetAttribute(IdMeta); }
         }
     }
 }

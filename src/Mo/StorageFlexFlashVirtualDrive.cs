@@ -1,11 +1,12 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object storageFlexFlashVirtualDrive.
+    /// A virtual drive of a FlexFlash controller (storageFlexFlashVirtualDrive).
     /// </summary>
     public class StorageFlexFlashVirtualDrive : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("StorageFlexFlashVirtualDrive", "storageFlexFlashVirtualDrive", "vd-[partitionId]", new string[] { });
+        public static readonly UcsPropertyMeta PartitionIdMeta = new UcsPropertyMeta("PartitionId", "partitionId", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("StorageFlexFlashVirtualDrive", "storageFlexFlashVirtualDrive", "vd-[partitionId]", new string[] { "FaultInst" }, PartitionIdMeta);
 
         public StorageFlexFlashVirtualDrive()
             : base(Meta.XmlTag)
@@ -15,6 +16,11 @@ namespace Calranex.Imc
         public static string MakeRn(string partitionId)
         {
             return Meta.MakeRn(partitionId);
+        }
+
+        public string PartitionId
+        {
+            get { return GetAttribute(PartitionIdMeta); }
         }
     }
 }

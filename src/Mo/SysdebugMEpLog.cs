@@ -1,15 +1,45 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object sysdebugMEpLog.
+    /// A log of a management controller (sysdebugMEpLog).
     /// </summary>
     public class SysdebugMEpLog : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("SysdebugMEpLog", "sysdebugMEpLog", "", new string[] { });
+        public static readonly UcsPropertyMeta TypeMeta = new UcsPropertyMeta("Type", "type", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta AdminStateMeta = new UcsPropertyMeta("AdminState", "adminState", typeof(string), UcsPropertyMeta.AccessType.ReadWrite);
+        public static readonly UcsPropertyMeta CapacityMeta = new UcsPropertyMeta("Capacity", "capacity", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("SysdebugMEpLog", "sysdebugMEpLog", "log-[type]-[id]", new string[] { "FaultInst" }, TypeMeta, IdMeta, AdminStateMeta, CapacityMeta);
 
         public SysdebugMEpLog()
             : base(Meta.XmlTag)
         {
+        }
+
+        public static string MakeRn(string type, string id)
+        {
+            return Meta.MakeRn(type, id);
+        }
+
+        public string Type
+        {
+            get { return GetAttribute(TypeMeta); }
+        }
+
+        public string Id
+        {
+            get { return GetAttribute(IdMeta); }
+        }
+
+        public string AdminState
+        {
+            get { return GetAttribute(AdminStateMeta); }
+            set { SetAttribute(AdminStateMeta, value); }
+        }
+
+        public string Capacity
+        {
+            get { return GetAttribute(CapacityMeta); }
         }
     }
 }
