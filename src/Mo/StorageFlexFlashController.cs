@@ -1,11 +1,12 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object storageFlexFlashController.
+    /// A FlexFlash (SD card) controller of a rack server's board (storageFlexFlashController).
     /// </summary>
     public class StorageFlexFlashController : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("StorageFlexFlashController", "storageFlexFlashController", "storage-flexflash-[id]", new string[] { });
+        public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("StorageFlexFlashController", "storageFlexFlashController", "storage-flexflash-[id]", new string[] { "FaultInst", "StorageFlexFlashControllerProps", "StorageFlexFlashOperationalProfile", "StorageFlexFlashPhysicalDrive", "StorageFlexFlashVirtualDrive" }, IdMeta);
 
         public StorageFlexFlashController()
             : base(Meta.XmlTag)
@@ -15,6 +16,11 @@ namespace Calranex.Imc
         public static string MakeRn(string id)
         {
             return Meta.MakeRn(id);
+        }
+
+        public string Id
+        {
+            get { return GetAttribute(IdMeta); }
         }
     }
 }

@@ -1,15 +1,26 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object storageLocalDisk.
+    /// A physical disk behind a storage controller (storageLocalDisk).
     /// </summary>
     public class StorageLocalDisk : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("StorageLocalDisk", "storageLocalDisk", "", new string[] { });
+        public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("StorageLocalDisk", "storageLocalDisk", "pd-[id]", new string[] { "FaultInst", "StorageLocalDiskProps", "StorageOperation" }, IdMeta);
 
         public StorageLocalDisk()
             : base(Meta.XmlTag)
         {
+        }
+
+        public static string MakeRn(string id)
+        {
+            return Meta.MakeRn(id);
+        }
+
+        public string Id
+        {
+            get { return GetAttribute(IdMeta); }
         }
     }
 }
