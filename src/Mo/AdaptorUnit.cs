@@ -6,7 +6,7 @@ namespace Calranex.Imc
     public class AdaptorUnit : ManagedObject
     {
         public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("AdaptorUnit", "adaptorUnit", "adaptor-[id]", new string[] { "MgmtController", "AdaptorHostEthIf", "AdaptorVMFexEthIf" }, IdMeta);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("AdaptorUnit", "adaptorUnit", "adaptor-[id]", new string[] { "MgmtController", "AdaptorHostEthIf", "AdaptorVMFexEthIf", "FaultInst" }, IdMeta);
 
         public AdaptorUnit()
             : base(Meta.XmlTag)

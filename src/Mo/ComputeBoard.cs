@@ -13,7 +13,7 @@ namespace Calranex.Imc
         public static readonly UcsPropertyMeta PresenceMeta = new UcsPropertyMeta("Presence", "presence", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
         public static readonly UcsPropertyMeta SerialMeta = new UcsPropertyMeta("Serial", "serial", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
         public static readonly UcsPropertyMeta VendorMeta = new UcsPropertyMeta("Vendor", "vendor", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("ComputeBoard", "computeBoard", "board", new string[] { "ProcessorUnit", "MemoryArray", "ComputeMbPowerStats", "ComputeRackUnitMbTempStats", "EquipmentTpm", "StorageLocalDiskSlotEp", "StorageFlexFlashController", "FaultInst" }, IdMeta, ModelMeta, OperPowerMeta, PerfMeta, PowerMeta, PresenceMeta, SerialMeta, VendorMeta);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("ComputeBoard", "computeBoard", "board", new string[] { "ProcessorUnit", "MemoryArray", "ComputeMbPowerStats", "ComputeRackUnitMbTempStats", "EquipmentTpm", "StorageLocalDiskSlotEp", "StorageFlexFlashController", "FaultInst", "StorageController", "PidCatalog" }, IdMeta, ModelMeta, OperPowerMeta, PerfMeta, PowerMeta, PresenceMeta, SerialMeta, VendorMeta);
 
         public ComputeBoard()
             : base(Meta.XmlTag)

@@ -8,7 +8,7 @@ namespace Calranex.Imc
         public static readonly UcsPropertyMeta ServerIdMeta = new UcsPropertyMeta("ServerId", "serverId", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
         public static readonly UcsPropertyMeta NameMeta = new UcsPropertyMeta("Name", "name", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
         public static readonly UcsPropertyMeta UsrLblMeta = new UcsPropertyMeta("UsrLbl", "usrLbl", typeof(string), UcsPropertyMeta.AccessType.ReadWrite);
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("ComputeRackUnit", "computeRackUnit", "rack-unit-[serverId]", new string[] { "MgmtController", "BiosUnit" }, ServerIdMeta, NameMeta, UsrLblMeta);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("ComputeRackUnit", "computeRackUnit", "rack-unit-[serverId]", new string[] { "MgmtController", "BiosUnit", "ComputeBoard", "PowerBudget", "PowerMonitor", "ServerUtilization", "HuuController", "IodController", "AdaptorUnit", "NetworkAdapterUnit", "OneTimeBootDevice", "SystemIOController", "EquipmentFanModule", "EquipmentPsu", "EquipmentPsuColdRedundancy", "EquipmentIndicatorLed", "PciEquipSlot", "FaultInst" }, ServerIdMeta, NameMeta, UsrLblMeta);
 
         public ComputeRackUnit()
             : base(Meta.XmlTag)

@@ -9,7 +9,7 @@ namespace Calranex.Imc
         public static readonly UcsPropertyMeta SerialMeta = new UcsPropertyMeta("Serial", "serial", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
         public static readonly UcsPropertyMeta VendorMeta = new UcsPropertyMeta("Vendor", "vendor", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
         public static readonly UcsPropertyMeta SubjectMeta = new UcsPropertyMeta("Subject", "subject", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("MgmtController", "mgmtController", "mgmt", new string[] { "MgmtIf", "FirmwareRunning", "SysdebugMEpLog", "FirmwareBootDefinition" }, ModelMeta, SerialMeta, VendorMeta, SubjectMeta);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("MgmtController", "mgmtController", "mgmt", new string[] { "MgmtIf", "FirmwareRunning", "SysdebugMEpLog", "FirmwareBootDefinition", "CommSnmp" }, ModelMeta, SerialMeta, VendorMeta, SubjectMeta);
 
         public MgmtController()
             : base(Meta.XmlTag)

@@ -13,7 +13,7 @@ namespace Calranex.Imc
         public static readonly UcsPropertyMeta DnsAlternateMeta = new UcsPropertyMeta("DnsAlternate", "dnsAlternate", typeof(string), UcsPropertyMeta.AccessType.ReadWrite);
         public static readonly UcsPropertyMeta DnsPreferredMeta = new UcsPropertyMeta("DnsPreferred", "dnsPreferred", typeof(string), UcsPropertyMeta.AccessType.ReadWrite);
         public static readonly UcsPropertyMeta DnsUsingDhcpMeta = new UcsPropertyMeta("DnsUsingDhcp", "dnsUsingDhcp", typeof(string), UcsPropertyMeta.AccessType.ReadWrite);
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("MgmtIf", "mgmtIf", "if-1", new string[] { }, MacMeta, ExtIpMeta, ExtGwMeta, ExtMaskMeta, DhcpEnableMeta, DnsAlternateMeta, DnsPreferredMeta, DnsUsingDhcpMeta);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("MgmtIf", "mgmtIf", "if-1", new string[] { "IpBlocking" }, MacMeta, ExtIpMeta, ExtGwMeta, ExtMaskMeta, DhcpEnableMeta, DnsAlternateMeta, DnsPreferredMeta, DnsUsingDhcpMeta);
 
         public MgmtIf()
             : base(Meta.XmlTag)
