@@ -13,11 +13,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string name)
-        {
-            return Meta.MakeRn(name);
-        }
-
         public string Name
         {
             get { return GetAttribute(NameMeta); }

@@ -13,11 +13,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string id)
-        {
-            return Meta.MakeRn(id);
-        }
-
         public string Id
         {
             get { return GetAttribute(IdMeta); }

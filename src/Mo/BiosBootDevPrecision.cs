@@ -20,11 +20,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string order)
-        {
-            return Meta.MakeRn(order);
-        }
-
         public string Descr
         {
             get { return GetAttribute(DescrMeta); }

@@ -22,11 +22,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string tray, string id)
-        {
-            return Meta.MakeRn(tray, id);
-        }
-
         public string Id
         {
             get { return GetAttribute(IdMeta); }

@@ -30,11 +30,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string code)
-        {
-            return Meta.MakeRn(code);
-        }
-
         public string Code
         {
             get { return GetAttribute(CodeMeta); }

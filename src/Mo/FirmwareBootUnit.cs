@@ -20,11 +20,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string type)
-        {
-            return Meta.MakeRn(type);
-        }
-
         public string AdminState
         {
             get { return GetAttribute(AdminStateMeta); }

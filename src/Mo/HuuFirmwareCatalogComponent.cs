@@ -15,11 +15,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string id)
-        {
-            return Meta.MakeRn(id);
-        }
-
         public string ComponentName
         {
             get { return GetAttribute(ComponentNameMeta); }

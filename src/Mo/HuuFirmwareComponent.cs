@@ -23,11 +23,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string component)
-        {
-            return Meta.MakeRn(component);
-        }
-
         public string CntrlId
         {
             get { return GetAttribute(CntrlIdMeta); }

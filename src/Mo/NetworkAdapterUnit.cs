@@ -15,11 +15,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string slot)
-        {
-            return Meta.MakeRn(slot);
-        }
-
         public string Slot
         {
             get { return GetAttribute(SlotMeta); }

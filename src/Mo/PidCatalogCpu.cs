@@ -20,11 +20,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string id)
-        {
-            return Meta.MakeRn(id);
-        }
-
         public string Currentspeed
         {
             get { return GetAttribute(CurrentspeedMeta); }

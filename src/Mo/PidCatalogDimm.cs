@@ -23,11 +23,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string name)
-        {
-            return Meta.MakeRn(name);
-        }
-
         public string Capacity
         {
             get { return GetAttribute(CapacityMeta); }

@@ -19,11 +19,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string disk)
-        {
-            return Meta.MakeRn(disk);
-        }
-
         public string Controller
         {
             get { return GetAttribute(ControllerMeta); }

@@ -19,11 +19,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string slot)
-        {
-            return Meta.MakeRn(slot);
-        }
-
         public string Description
         {
             get { return GetAttribute(DescriptionMeta); }

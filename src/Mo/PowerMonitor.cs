@@ -17,11 +17,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string domain)
-        {
-            return Meta.MakeRn(domain);
-        }
-
         public string Domain
         {
             get { return GetAttribute(DomainMeta); }

@@ -14,11 +14,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string type, string id)
-        {
-            return Meta.MakeRn(type, id);
-        }
-
         public string Id
         {
             get { return GetAttribute(IdMeta); }

@@ -40,11 +40,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string physicalDriveId)
-        {
-            return Meta.MakeRn(physicalDriveId);
-        }
-
         public string PhysicalDriveId
         {
             get { return GetAttribute(PhysicalDriveIdMeta); }

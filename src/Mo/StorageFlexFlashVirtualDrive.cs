@@ -13,11 +13,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string partitionId)
-        {
-            return Meta.MakeRn(partitionId);
-        }
-
         public string PartitionId
         {
             get { return GetAttribute(PartitionIdMeta); }

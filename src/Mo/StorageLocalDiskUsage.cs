@@ -18,11 +18,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string physicalDrive)
-        {
-            return Meta.MakeRn(physicalDrive);
-        }
-
         public string PhysicalDrive
         {
             get { return GetAttribute(PhysicalDriveMeta); }

@@ -16,11 +16,6 @@ namespace Calranex.Imc
         {
         }
 
-        public static string MakeRn(string type, string id)
-        {
-            return Meta.MakeRn(type, id);
-        }
-
         public string Type
         {
             get { return GetAttribute(TypeMeta); }

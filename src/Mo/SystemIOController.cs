@@ -11,10 +11,5 @@ namespace Calranex.Imc
             : base(Meta.XmlTag)
         {
         }
-
-        public static string MakeRn(string id)
-        {
-            return Meta.MakeRn(id);
-        }
     }
 }
