@@ -1,20 +1,21 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object adaptorHostEthIf.
+    /// A host Ethernet interface of an adapter (adaptorHostEthIf).
     /// </summary>
     public class AdaptorHostEthIf : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("AdaptorHostEthIf", "adaptorHostEthIf", "host-eth-[name]", new string[] { });
+        public static readonly UcsPropertyMeta NameMeta = new UcsPropertyMeta("Name", "name", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("AdaptorHostEthIf", "adaptorHostEthIf", "host-eth-[name]", new string[] { "AdaptorEthISCSIProfile", "AdaptorEthUSNICProfile" }, NameMeta);
 
         public AdaptorHostEthIf()
             : base(Meta.XmlTag)
         {
         }
 
-        public static string MakeRn(string name)
+        public string Name
         {
-            return Meta.MakeRn(name);
+            get { return GetAttribute(NameMeta); }
         }
     }
 }

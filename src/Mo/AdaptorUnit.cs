@@ -1,20 +1,21 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object adaptorUnit.
+    /// A network adapter card of a rack server (adaptorUnit).
     /// </summary>
     public class AdaptorUnit : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("AdaptorUnit", "adaptorUnit", "adaptor-[id]", new string[] { });
+        public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("AdaptorUnit", "adaptorUnit", "adaptor-[id]", new string[] { "MgmtController", "AdaptorHostEthIf", "AdaptorVMFexEthIf", "FaultInst" }, IdMeta);
 
         public AdaptorUnit()
             : base(Meta.XmlTag)
         {
         }
 
-        public static string MakeRn(string id)
+        public string Id
         {
-            return Meta.MakeRn(id);
+            get { return GetAttribute(IdMeta); }
         }
     }
 }

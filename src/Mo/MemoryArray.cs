@@ -1,20 +1,21 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object memoryArray.
+    /// The memory array of a server's motherboard (memoryArray).
     /// </summary>
     public class MemoryArray : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("MemoryArray", "memoryArray", "memarray-[id]", new string[] { });
+        public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("MemoryArray", "memoryArray", "memarray-[id]", new string[] { "MemoryUnit", "FaultInst" }, IdMeta);
 
         public MemoryArray()
             : base(Meta.XmlTag)
         {
         }
 
-        public static string MakeRn(string id)
+        public string Id
         {
-            return Meta.MakeRn(id);
+            get { return GetAttribute(IdMeta); }
         }
     }
 }

@@ -1,20 +1,21 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object pciEquipSlot.
+    /// A PCIe slot of a rack server (pciEquipSlot).
     /// </summary>
     public class PciEquipSlot : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("PciEquipSlot", "pciEquipSlot", "equipped-slot-[id]", new string[] { });
+        public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("PciEquipSlot", "pciEquipSlot", "equipped-slot-[id]", new string[] { "FaultInst" }, IdMeta);
 
         public PciEquipSlot()
             : base(Meta.XmlTag)
         {
         }
 
-        public static string MakeRn(string id)
+        public string Id
         {
-            return Meta.MakeRn(id);
+            get { return GetAttribute(IdMeta); }
         }
     }
 }

@@ -1,20 +1,21 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object storageFlexFlashController.
+    /// A FlexFlash (SD card) controller of a rack server's board (storageFlexFlashController).
     /// </summary>
     public class StorageFlexFlashController : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("StorageFlexFlashController", "storageFlexFlashController", "storage-flexflash-[id]", new string[] { });
+        public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("StorageFlexFlashController", "storageFlexFlashController", "storage-flexflash-[id]", new string[] { "FaultInst", "StorageFlexFlashControllerProps", "StorageFlexFlashOperationalProfile", "StorageFlexFlashPhysicalDrive", "StorageFlexFlashVirtualDrive" }, IdMeta);
 
         public StorageFlexFlashController()
             : base(Meta.XmlTag)
         {
         }
 
-        public static string MakeRn(string id)
+        public string Id
         {
-            return Meta.MakeRn(id);
+            get { return GetAttribute(IdMeta); }
         }
     }
 }

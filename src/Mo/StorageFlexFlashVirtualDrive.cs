@@ -1,20 +1,21 @@
 namespace Calranex.Imc
 {
     /// <summary>
-    /// Managed object storageFlexFlashVirtualDrive.
+    /// A virtual drive of a FlexFlash controller (storageFlexFlashVirtualDrive).
     /// </summary>
     public class StorageFlexFlashVirtualDrive : ManagedObject
     {
-        public static readonly UcsMoMeta Meta = new UcsMoMeta("StorageFlexFlashVirtualDrive", "storageFlexFlashVirtualDrive", "vd-[partitionId]", new string[] { });
+        public static readonly UcsPropertyMeta PartitionIdMeta = new UcsPropertyMeta("PartitionId", "partitionId", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsMoMeta Meta = new UcsMoMeta("StorageFlexFlashVirtualDrive", "storageFlexFlashVirtualDrive", "vd-[partitionId]", new string[] { "FaultInst" }, PartitionIdMeta);
 
         public StorageFlexFlashVirtualDrive()
             : base(Meta.XmlTag)
         {
         }
 
-        public static string MakeRn(string partitionId)
+        public string PartitionId
         {
-            return Meta.MakeRn(partitionId);
+            get { return GetAttribute(PartitionIdMeta); }
         }
     }
 }
