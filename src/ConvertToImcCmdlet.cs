@@ -1969,6 +1969,7 @@ namespace Calranex.Imc.Cmdlets
         private Dictionary<ImcHandle, CmdletConverter> handleCmdletConveterDict;
         private ManagedObject managedObject;
         private string outputPath;
+        private bool outputAppend;
 
         protected override void BeginProcessing()
         {
@@ -2024,15 +2025,15 @@ namespace Calranex.Imc.Cmdlets
 
         /// <summary>
         /// Verbose and error messages always go to the host. Warnings and cmdlet lines go to the
-        /// file when OutputPath is set, and warnings are written only when at least one cmdlet was
-        /// generated.
+        /// file when OutputPath is set, the script of each further controller after the first, and
+        /// warnings are written only when at least one cmdlet was generated.
         /// </summary>
         private void DumpXmlOnScreen(List<ConsoleMessage> consoleMessageList)
         {
             List<ConsoleMessage> messageList;
             List<ConsoleMessage> cmdeltMesaageList;
             List<ConsoleMessage> tempMessageList;
-            using (TextWriter tw = (this.outputPath == null ? null : new StreamWriter(outputPath)))
+            using (TextWriter tw = (this.outputPath == null ? null : new StreamWriter(outputPath, outputAppend)))
             {
                 // Write console entries except Cmdlets without buffer.
                 messageList = consoleMessageList.FindAll(x => x is ConsoleVerboseMessage || x is ConsoleErrorMessage);
@@ -2071,6 +2072,7 @@ namespace Calranex.Imc.Cmdlets
                 // Write cmdlets (buffer if available)
                 cmdeltMesaageList.ForEach(x => x.Write(tw, this));
             }
+            outputAppend = true;
         }
 
         /// <summary>
