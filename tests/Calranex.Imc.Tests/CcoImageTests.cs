@@ -63,12 +63,12 @@ namespace Calranex.Imc.Tests
         /// Runs the script in a new runspace that has the module imported; the certificate
         /// action it sets is put back afterwards, as it is shared by the whole process.
         /// </summary>
-        public Result Run(string script)
+        public ControllerFixture.Result Run(string script)
         {
             InvalidCertificateHandling action = ServerCertificateHandling.InvalidCertificateAction;
             try
             {
-                return RunScript(script);
+                return ControllerFixture.RunScript(script);
             }
             finally
             {
@@ -76,66 +76,9 @@ namespace Calranex.Imc.Tests
             }
         }
 
-        private Result RunScript(string script)
-        {
-            InitialSessionState state = InitialSessionState.CreateDefault2();
-            state.ImportPSModule(new string[] { typeof(ImcHandle).Assembly.Location });
-            using (PowerShell shell = PowerShell.Create(state))
-            {
-                Result result = new Result();
-                shell.AddScript(script);
-                try
-                {
-                    result.Output = shell.Invoke();
-                }
-                catch (RuntimeException e)
-                {
-                    result.Output = new Collection<PSObject>();
-                    result.Errors.Add(e.Message);
-                }
-                foreach (ErrorRecord error in shell.Streams.Error)
-                {
-                    result.Errors.Add(error.ToString());
-                }
-                foreach (VerboseRecord verbose in shell.Streams.Verbose)
-                {
-                    result.Verbose.Add(verbose.Message);
-                }
-                foreach (ProgressRecord progress in shell.Streams.Progress)
-                {
-                    result.Progress.Add(progress);
-                }
-                return result;
-            }
-        }
-
         public void Dispose()
         {
             site.Dispose();
-        }
-
-        /// <summary>
-        /// What a script wrote.
-        /// </summary>
-        public sealed class Result
-        {
-            public Collection<PSObject> Output;
-            public List<string> Errors = new List<string>();
-            public List<string> Verbose = new List<string>();
-            public List<ProgressRecord> Progress = new List<ProgressRecord>();
-
-            public List<UcsCcoImage> Images
-            {
-                get
-                {
-                    List<UcsCcoImage> images = new List<UcsCcoImage>();
-                    foreach (PSObject item in Output)
-                    {
-                        images.Add(Assert.IsType<UcsCcoImage>(item.BaseObject));
-                    }
-                    return images;
-                }
-            }
         }
     }
 
@@ -162,6 +105,11 @@ namespace Calranex.Imc.Tests
             }
         }
 
+        private static List<UcsCcoImage> Images(ControllerFixture.Result result)
+        {
+            return result.Objects.Select(o => Assert.IsType<UcsCcoImage>(o)).ToList();
+        }
+
         private static string Md5Of(string file)
         {
             return Convert.ToHexStringLower(MD5.HashData(File.ReadAllBytes(file)));
@@ -183,10 +131,10 @@ namespace Calranex.Imc.Tests
         [Fact]
         public void ListsTheImagesOfAModelGivenInAnyCase()
         {
-            CcoSiteFixture.Result result = fixture.Run(fixture.Setup +
+            ControllerFixture.Result result = fixture.Run(fixture.Setup +
                 "Get-ImcCcoImageList -Credential $cred -Proxy $proxy -Model 'uCS C240 m3'");
             Assert.Empty(result.Errors);
-            List<UcsCcoImage> images = result.Images;
+            List<UcsCcoImage> images = Images(result);
             Assert.Equal(fixture.ImagesOf(C240M3), images.Select(i => i.ImageName));
             AssertOncePerMd5(images);
         }
@@ -194,10 +142,10 @@ namespace Calranex.Imc.Tests
         [Fact]
         public void ListsAnImageSharedByProductIdsOnce()
         {
-            CcoSiteFixture.Result result = fixture.Run(fixture.Setup +
+            ControllerFixture.Result result = fixture.Run(fixture.Setup +
                 "Get-ImcCcoImageList -Credential $cred -Proxy $proxy -MdfId " + C240M3 + "," + C220M3);
             Assert.Empty(result.Errors);
-            List<UcsCcoImage> images = result.Images;
+            List<UcsCcoImage> images = Images(result);
             Assert.Equal(fixture.ImagesOf(C240M3).Union(fixture.ImagesOf(C220M3)).OrderBy(n => n), images.Select(i => i.ImageName).OrderBy(n => n));
             AssertOncePerMd5(images);
         }
@@ -205,10 +153,10 @@ namespace Calranex.Imc.Tests
         [Fact]
         public void ListsTheImagesOfEveryKnownModel()
         {
-            CcoSiteFixture.Result result = fixture.Run(fixture.Setup +
+            ControllerFixture.Result result = fixture.Run(fixture.Setup +
                 "Get-ImcCcoImageList -Credential $cred -Proxy $proxy");
             Assert.Empty(result.Errors);
-            List<UcsCcoImage> images = result.Images;
+            List<UcsCcoImage> images = Images(result);
             IEnumerable<string> expected = fixture.Settings.Products.SelectMany(p => p.Images).Distinct().OrderBy(n => n);
             Assert.Equal(expected, images.Select(i => i.ImageName).OrderBy(n => n));
             AssertOncePerMd5(images);
@@ -218,7 +166,7 @@ namespace Calranex.Imc.Tests
         public void RefusesAnUnknownModelBeforeAnyRequest()
         {
             int requests = fixture.Site.RequestCount;
-            CcoSiteFixture.Result result = fixture.Run(fixture.Setup +
+            ControllerFixture.Result result = fixture.Run(fixture.Setup +
                 "Get-ImcCcoImageList -Credential $cred -Proxy $proxy -Model 'ucs c999 m9'");
             Assert.Contains("Invalid model name", Assert.Single(result.Errors));
             Assert.Empty(result.Output);
@@ -228,7 +176,7 @@ namespace Calranex.Imc.Tests
         [Fact]
         public void AWrongPasswordEndsInTheSiteRefusal()
         {
-            CcoSiteFixture.Result result = fixture.Run(fixture.Setup +
+            ControllerFixture.Result result = fixture.Run(fixture.Setup +
                 "$cred = New-Object System.Management.Automation.PSCredential('" + fixture.Settings.User +
                 "', (ConvertTo-SecureString 'wrong' -AsPlainText -Force))\n" +
                 "Get-ImcCcoImageList -Credential $cred -Proxy $proxy -Model 'ucs c240 m3'");
@@ -239,12 +187,12 @@ namespace Calranex.Imc.Tests
         [Fact]
         public void DownloadsEachImageWithProgressAndChecksItsMd5()
         {
-            CcoSiteFixture.Result result = fixture.Run(fixture.Setup +
+            ControllerFixture.Result result = fixture.Run(fixture.Setup +
                 "$images = Get-ImcCcoImageList -Credential $cred -Proxy $proxy -Model 'ucs c220 m3'\n" +
                 "$images | Get-ImcCcoImage -Path '" + folder + "'\n" +
                 "$images");
             Assert.Empty(result.Errors);
-            List<UcsCcoImage> images = result.Images;
+            List<UcsCcoImage> images = Images(result);
             Assert.Equal(fixture.ImagesOf(C220M3), images.Select(i => i.ImageName));
             foreach (UcsCcoImage image in images)
             {
@@ -261,7 +209,7 @@ namespace Calranex.Imc.Tests
             string matching = Path.Combine(folder, names[0]);
             string stale = Path.Combine(folder, names[1]);
             DateTime written = new DateTime(2001, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            CcoSiteFixture.Result result = fixture.Run(fixture.Setup +
+            ControllerFixture.Result result = fixture.Run(fixture.Setup +
                 "$images = Get-ImcCcoImageList -Credential $cred -Proxy $proxy -Model 'ucs c220 m3'\n" +
                 "$images[0] | Get-ImcCcoImage -Path '" + folder + "'\n" +
                 "[System.IO.File]::SetLastWriteTimeUtc('" + matching + "', [DateTime]::new(2001, 1, 1, 0, 0, 0, [DateTimeKind]::Utc))\n" +
@@ -282,7 +230,7 @@ namespace Calranex.Imc.Tests
         {
             string name = fixture.ImagesOf(C220M3)[0];
             fixture.Site.CorruptNextDownload = true;
-            CcoSiteFixture.Result result = fixture.Run(fixture.Setup +
+            ControllerFixture.Result result = fixture.Run(fixture.Setup +
                 "$images = Get-ImcCcoImageList -Credential $cred -Proxy $proxy -Model 'ucs c220 m3'\n" +
                 "$images[0] | Get-ImcCcoImage -Path '" + folder + "'");
             Assert.Contains("does not match reference checksum", Assert.Single(result.Errors));

@@ -50,6 +50,11 @@ namespace Calranex.Imc.Tests
         /// </summary>
         public Result Run(string script)
         {
+            return RunScript(script);
+        }
+
+        public static Result RunScript(string script)
+        {
             InitialSessionState state = InitialSessionState.CreateDefault2();
             state.ImportPSModule(new string[] { typeof(ImcHandle).Assembly.Location });
             using (PowerShell shell = PowerShell.Create(state))
@@ -77,6 +82,7 @@ namespace Calranex.Imc.Tests
                 {
                     result.Verbose.Add(verbose.Message);
                 }
+                result.Progress.AddRange(shell.Streams.Progress);
                 return result;
             }
         }
@@ -95,6 +101,7 @@ namespace Calranex.Imc.Tests
             public List<string> Errors = new List<string>();
             public List<string> Warnings = new List<string>();
             public List<string> Verbose = new List<string>();
+            public List<ProgressRecord> Progress = new List<ProgressRecord>();
 
             public List<object> Objects
             {
