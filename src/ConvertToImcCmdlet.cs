@@ -2025,7 +2025,7 @@ namespace Calranex.Imc.Cmdlets
 
         /// <summary>
         /// Verbose and error messages always go to the host. Warnings and cmdlet lines go to the
-        /// file when OutputPath is set, the script of each further controller after the first, and
+        /// file when OutputPath is set, each further controller's script appended to the first, and
         /// warnings are written only when at least one cmdlet was generated.
         /// </summary>
         private void DumpXmlOnScreen(List<ConsoleMessage> consoleMessageList)
