@@ -5,7 +5,7 @@ namespace Calranex.Imc
     /// </summary>
     public class EquipmentPsu : ManagedObject
     {
-        public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
+        public static readonly UcsPropertyMeta IdMeta = new UcsPropertyMeta("Id", "id", typeof(string), UcsPropertyMeta.AccessType.ReadOnly, new string[] { "1-4" }, new string[] { }, new string[] { });
         public static readonly UcsPropertyMeta FwVersionMeta = new UcsPropertyMeta("FwVersion", "fwVersion", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
         public static readonly UcsPropertyMeta InputMeta = new UcsPropertyMeta("Input", "input", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
         public static readonly UcsPropertyMeta MaxOutputMeta = new UcsPropertyMeta("MaxOutput", "maxOutput", typeof(string), UcsPropertyMeta.AccessType.ReadOnly);
