@@ -156,11 +156,6 @@ namespace Calranex.Imc
             get { return childClassId; }
         }
 
-        public UcsPropertyMeta[] Properties
-        {
-            get { return properties; }
-        }
-
         internal Type MoType
         {
             get { return moType; }
