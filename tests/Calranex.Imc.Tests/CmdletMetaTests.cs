@@ -94,5 +94,15 @@ namespace Calranex.Imc.Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void ConvertToImcCmdletWritesBootDevicesInBootOrder()
+        {
+            ControllerFixture.Result result = fixture.Run(fixture.Connect + "Get-ImcManagedObject -Dn sys/rack-unit-2/boot-precision -Hierarchy | ConvertTo-ImcCmdlet");
+            List<string> lines = result.Objects.Select(o => o.ToString().Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")).ToList();
+            Assert.Empty(result.Errors);
+            Assert.Equal(new string[] { "lsbootDevPrecision", "Start-ImcTransaction", "lsbootHdd", "lsbootPxe", "lsbootVMedia", "Complete-ImcTransaction -Force" },
+                lines.Select(l => l.Contains("-XmlTag ") ? l.Split(new string[] { "-XmlTag " }, StringSplitOptions.None)[1].Split(' ')[0] : l));
+        }
     }
 }
