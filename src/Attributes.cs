@@ -61,8 +61,7 @@ namespace Calranex.Imc
                 string id = Convert.ToString(value, CultureInfo.InvariantCulture);
                 if (pattern.IsMatch(id))
                 {
-                    UcsMoMeta meta = Utils.FindMoMetaByXmlTag(xmlTag);
-                    ManagedObject mo = meta == null ? new ManagedObject(xmlTag) : (ManagedObject)Activator.CreateInstance(meta.MoType);
+                    ManagedObject mo = ManagedObject.Create(xmlTag);
                     mo.Dn = pattern.Replace(id, dnTemplate);
                     mo.MarkClean();
                     return mo;

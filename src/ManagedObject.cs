@@ -154,13 +154,22 @@ namespace Calranex.Imc
         }
 
         /// <summary>
+        /// A new object of the typed class of the tag, or a plain ManagedObject where the tag has
+        /// no class.
+        /// </summary>
+        internal static ManagedObject Create(string xmlTag)
+        {
+            UcsMoMeta meta = Utils.FindMoMetaByXmlTag(xmlTag);
+            return meta == null ? new ManagedObject(xmlTag) : (ManagedObject)Activator.CreateInstance(meta.MoType);
+        }
+
+        /// <summary>
         /// Reads an element of a response into the typed class of its tag, with its children,
         /// all carrying the handle they came from.
         /// </summary>
         internal static ManagedObject FromXml(XmlElement element, ImcHandle handle)
         {
-            UcsMoMeta meta = Utils.FindMoMetaByXmlTag(element.Name);
-            ManagedObject mo = meta == null ? new ManagedObject(element.Name) : (ManagedObject)Activator.CreateInstance(meta.MoType);
+            ManagedObject mo = Create(element.Name);
             mo.handle = handle;
             foreach (XmlAttribute attribute in element.Attributes)
             {

@@ -50,17 +50,20 @@ namespace Calranex.Imc
 
         public static UcsMoMeta FindMoMetaByClassId(string classId)
         {
-            return Find(LoadMeta()[0], classId);
+            LoadMeta();
+            return Find(metaByClassId, classId);
         }
 
         public static UcsMoMeta FindMoMetaByCaseInsensitiveClassId(string classId)
         {
-            return Find(LoadMeta()[1], classId);
+            LoadMeta();
+            return Find(metaByCaseInsensitiveClassId, classId);
         }
 
         public static UcsMoMeta FindMoMetaByXmlTag(string xmlTag)
         {
-            return Find(LoadMeta()[2], xmlTag);
+            LoadMeta();
+            return Find(metaByXmlTag, xmlTag);
         }
 
         private static UcsMoMeta Find(Dictionary<string, UcsMoMeta> metas, string key)
@@ -72,7 +75,7 @@ namespace Calranex.Imc
         /// <summary>
         /// Collects the Meta field of every managed-object class of this assembly, once.
         /// </summary>
-        private static Dictionary<string, UcsMoMeta>[] LoadMeta()
+        private static void LoadMeta()
         {
             lock (metaLock)
             {
@@ -97,7 +100,6 @@ namespace Calranex.Imc
                     metaByXmlTag = byXmlTag;
                     metaByClassId = byClassId;
                 }
-                return new Dictionary<string, UcsMoMeta>[] { metaByClassId, metaByCaseInsensitiveClassId, metaByXmlTag };
             }
         }
 
