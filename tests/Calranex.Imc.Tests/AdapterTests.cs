@@ -107,9 +107,7 @@ namespace Calranex.Imc.Tests
         [InlineData("Get-ImcNetworkAdapterEthIf", 8)]
         public void QueriesEveryDefaultController(string cmdlet, int count)
         {
-            string script = "$null = Set-ImcPowerToolConfiguration -SupportMultipleDefaultImc $true\ntry\n{\n" + fixture.Connect + fixture.Connect.Replace("127.0.0.1", "127.0.0.2") +
-                "$r = @(" + cmdlet + ")\n$r.Count\n($r | ForEach-Object { $_.GetHandle().Name } | Sort-Object -Unique) -join ','\n}\nfinally\n{\n$null = Set-ImcPowerToolConfiguration -SupportMultipleDefaultImc $false\n}";
-            ControllerFixture.Result result = fixture.Run(script);
+            ControllerFixture.Result result = fixture.RunOnBoth("$r = @(" + cmdlet + ")\n$r.Count\n($r | ForEach-Object { $_.GetHandle().Name } | Sort-Object -Unique) -join ','");
             Assert.Empty(result.Errors);
             Assert.Equal(new object[] { 2 * count, "127.0.0.1,127.0.0.2" }, result.Objects);
         }

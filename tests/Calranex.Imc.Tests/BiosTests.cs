@@ -56,9 +56,7 @@ namespace Calranex.Imc.Tests
         [MemberData(nameof(Classes))]
         public void GetQueriesEveryDefaultController(string noun, int count, int hierarchyCount)
         {
-            ControllerFixture.Result result = fixture.Run("$null = Set-ImcPowerToolConfiguration -SupportMultipleDefaultImc $true\n" +
-                fixture.Connect + fixture.Connect.Replace("127.0.0.1", "127.0.0.2") + "$r = Get-Imc" + noun + "\n" +
-                "$null = Set-ImcPowerToolConfiguration -SupportMultipleDefaultImc $false\n$r");
+            ControllerFixture.Result result = fixture.RunOnBoth("Get-Imc" + noun);
             Assert.Empty(result.Errors);
             List<ManagedObject> objects = result.Objects.Cast<ManagedObject>().ToList();
             Assert.Equal(2 * count, objects.Count);

@@ -46,6 +46,16 @@ namespace Calranex.Imc.Tests
         }
 
         /// <summary>
+        /// Runs the script with two default connections, to 127.0.0.1 and 127.0.0.2, and turns
+        /// multiple default connections off again afterwards.
+        /// </summary>
+        public Result RunOnBoth(string script)
+        {
+            return Run("$null = Set-ImcPowerToolConfiguration -SupportMultipleDefaultImc $true\ntry\n{\n" + Connect + Connect.Replace("127.0.0.1", "127.0.0.2") +
+                script + "\n}\nfinally\n{\n$null = Set-ImcPowerToolConfiguration -SupportMultipleDefaultImc $false\n}");
+        }
+
+        /// <summary>
         /// Runs the script in a new runspace that has the module imported.
         /// </summary>
         public Result Run(string script)

@@ -99,9 +99,7 @@ namespace Calranex.Imc.Tests
         [InlineData("Get-ImcSnmpUser", "commSnmpUser")]
         public void QueriesEveryDefaultController(string cmdlet, string tag)
         {
-            ControllerFixture.Result result = fixture.Run("$null = Set-ImcPowerToolConfiguration -SupportMultipleDefaultImc $true\n" +
-                fixture.Connect + fixture.Connect.Replace("127.0.0.1", "127.0.0.2") +
-                "try { " + cmdlet + " } finally { $null = Set-ImcPowerToolConfiguration -SupportMultipleDefaultImc $false }");
+            ControllerFixture.Result result = fixture.RunOnBoth(cmdlet);
             Assert.Empty(result.Errors);
             List<ManagedObject> objects = result.Objects.Cast<ManagedObject>().ToList();
             foreach (string name in new string[] { "127.0.0.1", "127.0.0.2" })

@@ -133,15 +133,7 @@ namespace Calranex.Imc.Tests
         [InlineData("PidCatalogPCIAdapter")]
         public void QueriesEveryDefaultController(string cls)
         {
-            string connect = " -Port " + fixture.Server.Port + " -NoSsl -Credential $cred\n";
-            string script = "$cred = New-Object System.Management.Automation.PSCredential('admin', (ConvertTo-SecureString 'password' -AsPlainText -Force))\n" +
-                "$null = Set-ImcPowerToolConfiguration -SupportMultipleDefaultImc $true\n" +
-                "try {\n" +
-                "$null = Connect-Imc -Name 127.0.0.1" + connect +
-                "$null = Connect-Imc -Name 127.0.0.2" + connect +
-                "Get-Imc" + cls + " | ForEach-Object { $_.GetHandle().Name }\n" +
-                "} finally { $null = Set-ImcPowerToolConfiguration -SupportMultipleDefaultImc $false }";
-            ControllerFixture.Result result = fixture.Run(script);
+            ControllerFixture.Result result = fixture.RunOnBoth("Get-Imc" + cls + " | ForEach-Object { $_.GetHandle().Name }");
             Assert.Empty(result.Errors);
             Assert.Equal(Counts[cls], result.Objects.FindAll(delegate (object name) { return "127.0.0.1".Equals(name); }).Count);
             Assert.Equal(Counts[cls], result.Objects.FindAll(delegate (object name) { return "127.0.0.2".Equals(name); }).Count);
