@@ -140,7 +140,8 @@ namespace Calranex.Imc.Cmdlets
         /// </summary>
         protected override void ProcessRecord()
         {
-            if (MyInvocation.BoundParameters.ContainsKey(PARAM_SUPPORT_MULTIPLE_DEFAULT_IMC))
+            if (MyInvocation.BoundParameters.ContainsKey(PARAM_SUPPORT_MULTIPLE_DEFAULT_IMC) &&
+                ShouldProcess(PARAM_SUPPORT_MULTIPLE_DEFAULT_IMC + " = " + supportMultipleDefaultImc))
             {
                 // Extra sessions are trimmed only when switching from allowed to disallowed;
                 // turning the option on, or setting it to its current value, logs nobody out.
@@ -188,7 +189,8 @@ namespace Calranex.Imc.Cmdlets
                 PowerToolConfiguration.supportMultipleDefaultImc = supportMultipleDefaultImc;
             }
 
-            if (MyInvocation.BoundParameters.ContainsKey(PARAM_INVALID_CERTIFICATE_ACTION))
+            if (MyInvocation.BoundParameters.ContainsKey(PARAM_INVALID_CERTIFICATE_ACTION) &&
+                ShouldProcess(PARAM_INVALID_CERTIFICATE_ACTION + " = " + invalidCertificateAction))
             {
                 ServerCertificateHandling.InvalidCertificateAction = invalidCertificateAction;
             }
