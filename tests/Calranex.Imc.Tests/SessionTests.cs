@@ -160,6 +160,16 @@ namespace Calranex.Imc.Tests
         }
 
         [Fact]
+        public void SetImcPowerToolConfigurationWhatIfChangesNothing()
+        {
+            ControllerFixture.Result result = fixture.Run(Multiple + fixture.Connect + fixture.Connect.Replace("127.0.0.1", "127.0.0.2") +
+                "Set-ImcPowerToolConfiguration -SupportMultipleDefaultImc $false -InvalidCertificateAction Ignore -WhatIf | Out-Null\n" +
+                "$DefaultImc.Name\n(Get-ImcPowerToolConfiguration).SupportMultipleDefaultImc\n(Get-ImcPowerToolConfiguration).InvalidCertificateAction\nDisconnect-Imc" + Single);
+            Assert.Empty(result.Errors);
+            Assert.Equal(new object[] { "127.0.0.1", "127.0.0.2", true, InvalidCertificateHandling.Fail }, result.Objects.ToArray());
+        }
+
+        [Fact]
         public void StartImcTransactionMarksTheHandle()
         {
             ControllerFixture.Result result = fixture.Run(fixture.Connect + "$DefaultImc.TransactionInProgress\nStart-ImcTransaction\n$DefaultImc.TransactionInProgress");
