@@ -404,7 +404,7 @@ namespace Calranex.Imc.Cmdlets
                 foreach (System.Xml.XmlAttribute att in classNode.Attributes)
                 {
                     string attribute = att.Name;
-                    string value = "\"" + att.Value + "\"";
+                    string value = Utils.FormatCmdletParameterValue(att.Value, null);
 
                     // Exclude "dn", "rn" and "status"
                     if (!attribute.Equals("dn") && !attribute.Equals("rn") && !attribute.Equals("status"))
@@ -597,8 +597,8 @@ namespace Calranex.Imc.Cmdlets
                     }
 
                     cmdDnAttValue = "Add-" + noun;
-                    // When there is no Add cmdlet, the ImcManagedObject text is appended later,
-                    // through the generic branch.
+                    // When there is no Add cmdlet, Add-ImcManagedObject is used, and the generic
+                    // branch appends its -ClassId and -PropertyMap.
                     if ((cmd.Verb & Verb.Add) != Verb.Add && !customAdd.Contains(cmd.ClassId))
                     {
                         status |= ClassStatus.Generic;
@@ -608,10 +608,8 @@ namespace Calranex.Imc.Cmdlets
                             nounsNotSupportingAddSet.Add(nameString);
                         }
                     }
-                    else
-                    {
-                        returnValue += cmdDnAttValue;
-                    }
+
+                    returnValue += cmdDnAttValue;
                 }
                 else if ((status & ClassStatus.Modified) == ClassStatus.Modified)
                 {
@@ -860,7 +858,7 @@ namespace Calranex.Imc.Cmdlets
                                 {
                                     attName = char.ToUpperInvariant(attName[0]) + attName.Substring(1);
                                 }
-                                paramValue = "\"" + paramValue + "\"";
+                                paramValue = Utils.FormatCmdletParameterValue(paramValue, null);
                                 if (propertyMap == null)
                                     additionalClassProperty.Add(attName, paramValue);
                                 else
@@ -1781,7 +1779,7 @@ namespace Calranex.Imc.Cmdlets
                 if (dnAtt != null && !string.IsNullOrEmpty(dnAtt.Value))
                 {
                     string dn = dnAtt.Value;
-                    string parentDn = dn.Substring(0, dn.LastIndexOf('/'));
+                    string parentDn = dn.Substring(0, Math.Max(0, dn.LastIndexOf('/')));
                     if (mapDnNode.ContainsKey(parentDn))
                     {
                         string parentNodeName = mapDnNode[parentDn];

@@ -95,6 +95,17 @@ namespace Calranex.Imc.Tests
             }
         }
 
+        [Theory]
+        [InlineData("$mo = Get-ImcManagedObject -Dn sys/rack-unit-1/boot-precision/pxe-1\n$mo.SetAttribute('name', 'pxe \"lab\" $5')\n$mo", "Name=\"pxe `\"lab`\" `$5\"; ")]
+        [InlineData("@(Get-ImcFan)[0]\nGet-ImcManagedObject -Dn sys", "= Get-ImcTopSystem | Set-ImcManagedObject -PropertyMap @{")]
+        [InlineData("$mo = @(Get-ImcFan)[0]\n$mo.SetAttribute('status', 'created,modified')\n$mo", "-id \"1\" | Add-ImcManagedObject -ClassId EquipmentFan -PropertyMap @{")]
+        public void ConvertToImcCmdletWritesValidCommands(string objects, string expected)
+        {
+            ControllerFixture.Result result = fixture.Run(fixture.Connect + "$(" + objects + ") | ConvertTo-ImcCmdlet");
+            Assert.Empty(result.Errors);
+            Assert.Contains(result.Objects, o => o.ToString().Contains(expected));
+        }
+
         [Fact]
         public void ConvertToImcCmdletWritesBootDevicesInBootOrder()
         {
